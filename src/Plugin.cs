@@ -84,6 +84,7 @@ namespace fctsl
 
             // Modal, so the host stays blocked until the export dialog closes.
             frm.ShowDialog();
+            frm.Dispose();
 
 
             return true;

@@ -97,7 +97,8 @@ namespace fctsl.Tests
 
             List<string> pre = Leer(carpeta + "PRE.xls").Single();
             Assert.Equal(new[] { "77", "Cocina Martinez", "430" }, new[] { pre[1], pre[2], pre[6] });
-            Assert.Equal(new[] { "633,75", "21", "133,09", "766,84" }, new[] { pre[17], pre[47], pre[50], pre[61] });
+            // The header adds up the lines of LPS.xls: 2 x 120.5 + 4 x 3.25 + 210, without ENC.
+            Assert.Equal(new[] { "464", "21", "97,44", "561,44" }, new[] { pre[17], pre[47], pre[50], pre[61] });
 
             Assert.Equal(new[] { "430", "Ana Martinez", "B12345678", "5" }, Leer(carpeta + "CLIENTES.XLS").Single());
         }
@@ -150,8 +151,12 @@ namespace fctsl.Tests
                     caja.Text = "";
                     Salir(caja);
                 }
-                Campo<TextBox>(frm, "tbRutaFactusol").Text = otraRuta;
-                Campo<Button>(frm, "bExaminar").PerformClick();
+                // An empty box, then a typed folder, with the folder dialog cancelled each time.
+                foreach (string ruta in new[] { "", otraRuta })
+                {
+                    Campo<TextBox>(frm, "tbRutaFactusol").Text = ruta;
+                    Campo<Button>(frm, "bExaminar").PerformClick();
+                }
                 rutaTrasExaminar = Campo<TextBox>(frm, "tbRutaFactusol").Text;
             });
 
@@ -170,9 +175,13 @@ namespace fctsl.Tests
             Mostrar(leer);
             Assert.Equal(new[] { "21", 0.5.ToString() }, campos);
 
-            EscribirDiseno(Diseno.Replace("Puntos='241'", ""));
-            Mostrar(leer);
-            Assert.Equal("1", campos[1]);
+            foreach (string diseno in new[] { Diseno.Replace("Puntos='241'", ""), Diseno.Replace("Articulo", "Otro") })
+            {
+                campos = null;
+                EscribirDiseno(diseno);
+                Mostrar(leer);
+                Assert.Equal("1", campos[1]);
+            }
         }
 
         void EscribirDiseno(string xml)

@@ -32,23 +32,24 @@ namespace fctsl.Classes
             for (int i = 0; i < 71; i++)
                 dt.Columns.Add("Column" + i.ToString().PadLeft(2));
 
-            // Net amount before VAT, built from every item in the scene.
+            // Net amount before VAT: price times quantity of the lines written to LPS.xls, that is
+            // the items whose supplier is listed in the scene, with their sub-items.
             double baseImponible = 0;
             List<InsituUtils.Supplier> proveedores = _SceneIU.ProveedoresEnEscena;
             for (int i = 0; i < _SceneIU.Articulos.Count; i++)
             {
                 InsituUtils.Item art = _SceneIU.Articulos[i];
-                baseImponible += art.PrecioVentaSinIva;
                 //si el articulo proviene de un proveedor hay que sumar los subitems
                 if (proveedores.Where<InsituUtils.Supplier>(x => x.Identificador == art.SupplierCode).Any())
                 {
+                    baseImponible += art.PrecioVentaSinIva * art.Cantidad;
                     for (int j = 0; j < art.SubItems.Count; j++)
                     {
                         InsituUtils.Item subart = art.SubItems[j];
-                        // Sub-items priced at zero or less add nothing. For example, sub-items
-                        // priced 5, 0 and -2 add 5.
+                        // Sub-items priced at zero or less add nothing. For example, one each of
+                        // sub-items priced 5, 0 and -2 adds 5.
                         if (subart.PrecioVentaSinIva > 0)
-                            baseImponible += subart.PrecioVentaSinIva;
+                            baseImponible += subart.PrecioVentaSinIva * subart.Cantidad;
                     }
                 }
             }

@@ -78,7 +78,7 @@ namespace fctsl.Forms
         double CalcularValorPunto()
         {
             double result = 1;
-            InsituUtils.Item item = _SceneIU.Articulos[0];
+            InsituUtils.Item item = _SceneIU.Articulos.Count > 0 ? _SceneIU.Articulos[0] : null;
             if (item != null && item.Puntos > 0)
             {
                 result = (item.PrecioVentaSinIva / item.Puntos);
@@ -192,13 +192,16 @@ namespace fctsl.Forms
             }
             string fileName = _ruta;
             // If the folder dialog is cancelled, the previous path is kept, and that path is still
-            // written back to Config.
+            // written back to Config unless it is empty.
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
                 fileName = folderBrowserDialog.SelectedPath;
             }
             tbRutaFactusol.Text = fileName;
-            Config.RutaFactusol = fileName;
+            if (!string.IsNullOrEmpty(fileName))
+            {
+                Config.RutaFactusol = fileName;
+            }
         }
 
         private void tbNumeroPresupuesto_Leave(object sender, System.EventArgs e)
