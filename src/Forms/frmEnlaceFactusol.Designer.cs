@@ -34,7 +34,7 @@ namespace fctsl.Forms
             this.lSerieNota = new System.Windows.Forms.Label();
             this.tbNumeroPresupuesto = new System.Windows.Forms.TextBox();
             this.lNumeroPresupuesto = new System.Windows.Forms.Label();
-            this.NumeroPresupuestoNota = new System.Windows.Forms.Label();
+            this.lNumeroPresupuestoNota = new System.Windows.Forms.Label();
             this.lCodigoClienteNota = new System.Windows.Forms.Label();
             this.lCodigoCliente = new System.Windows.Forms.Label();
             this.tbCodigoCliente = new System.Windows.Forms.TextBox();
@@ -44,7 +44,7 @@ namespace fctsl.Forms
             this.tbIva = new System.Windows.Forms.TextBox();
             this.lIva = new System.Windows.Forms.Label();
             this.lIvaNota = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lSeparador = new System.Windows.Forms.Label();
             this.lRutaFactusol = new System.Windows.Forms.Label();
             this.tbRutaFactusol = new System.Windows.Forms.TextBox();
             this.bAceptar = new System.Windows.Forms.Button();
@@ -95,14 +95,14 @@ namespace fctsl.Forms
             this.lNumeroPresupuesto.TabIndex = 4;
             this.lNumeroPresupuesto.Text = "Número de presupuesto";
             // 
-            // NumeroPresupuestoNota
+            // lNumeroPresupuestoNota
             // 
-            this.NumeroPresupuestoNota.AutoSize = true;
-            this.NumeroPresupuestoNota.Location = new System.Drawing.Point(298, 67);
-            this.NumeroPresupuestoNota.Name = "NumeroPresupuestoNota";
-            this.NumeroPresupuestoNota.Size = new System.Drawing.Size(69, 13);
-            this.NumeroPresupuestoNota.TabIndex = 5;
-            this.NumeroPresupuestoNota.Text = "(1 al 999999)";
+            this.lNumeroPresupuestoNota.AutoSize = true;
+            this.lNumeroPresupuestoNota.Location = new System.Drawing.Point(298, 67);
+            this.lNumeroPresupuestoNota.Name = "lNumeroPresupuestoNota";
+            this.lNumeroPresupuestoNota.Size = new System.Drawing.Size(69, 13);
+            this.lNumeroPresupuestoNota.TabIndex = 5;
+            this.lNumeroPresupuestoNota.Text = "(1 al 999999)";
             // 
             // lCodigoClienteNota
             // 
@@ -180,13 +180,13 @@ namespace fctsl.Forms
             this.lIvaNota.TabIndex = 8;
             this.lIvaNota.Text = "%";
             // 
-            // label1
+            // lSeparador
             // 
-            this.label1.Location = new System.Drawing.Point(2, 197);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(481, 13);
-            this.label1.TabIndex = 9;
-            this.label1.Text = "______________________________________________________________________________" +
+            this.lSeparador.Location = new System.Drawing.Point(2, 197);
+            this.lSeparador.Name = "lSeparador";
+            this.lSeparador.Size = new System.Drawing.Size(481, 13);
+            this.lSeparador.TabIndex = 9;
+            this.lSeparador.Text = "______________________________________________________________________________" +
                 "________";
             // 
             // lRutaFactusol
@@ -245,7 +245,7 @@ namespace fctsl.Forms
             this.Controls.Add(this.bAceptar);
             this.Controls.Add(this.lRutaFactusol);
             this.Controls.Add(this.tbRutaFactusol);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lSeparador);
             this.Controls.Add(this.lIvaNota);
             this.Controls.Add(this.lValorPuntoNota);
             this.Controls.Add(this.lCodigoClienteNota);
@@ -255,7 +255,7 @@ namespace fctsl.Forms
             this.Controls.Add(this.tbIva);
             this.Controls.Add(this.tbValorPunto);
             this.Controls.Add(this.tbCodigoCliente);
-            this.Controls.Add(this.NumeroPresupuestoNota);
+            this.Controls.Add(this.lNumeroPresupuestoNota);
             this.Controls.Add(this.lNumeroPresupuesto);
             this.Controls.Add(this.tbNumeroPresupuesto);
             this.Controls.Add(this.lSerieNota);
@@ -280,7 +280,7 @@ namespace fctsl.Forms
         private System.Windows.Forms.Label lSerieNota;
         private System.Windows.Forms.TextBox tbNumeroPresupuesto;
         private System.Windows.Forms.Label lNumeroPresupuesto;
-        private System.Windows.Forms.Label NumeroPresupuestoNota;
+        private System.Windows.Forms.Label lNumeroPresupuestoNota;
         private System.Windows.Forms.Label lCodigoClienteNota;
         private System.Windows.Forms.Label lCodigoCliente;
         private System.Windows.Forms.TextBox tbCodigoCliente;
@@ -290,7 +290,7 @@ namespace fctsl.Forms
         private System.Windows.Forms.TextBox tbIva;
         private System.Windows.Forms.Label lIva;
         private System.Windows.Forms.Label lIvaNota;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lSeparador;
         private System.Windows.Forms.Label lRutaFactusol;
         private System.Windows.Forms.TextBox tbRutaFactusol;
         private System.Windows.Forms.Button bAceptar;
