@@ -92,13 +92,13 @@ namespace fctsl.Classes
             {
                 int nLineasPresupuesto = 1;
 
-                int lpsInt;
+                int idEscena;
 
                 // The value stored under the scene ID is used as a line count, which becomes that
                 // number plus one; with no KD scene or a non-numeric value it stays 1.
-                if (_SceneKD != null && int.TryParse(_SceneKD.SceneGetInfo(SceneEnum.SceneInfo.ID), out lpsInt))
+                if (_SceneKD != null && int.TryParse(_SceneKD.SceneGetInfo(SceneEnum.SceneInfo.ID), out idEscena))
                 {
-                    nLineasPresupuesto = lpsInt + 1;
+                    nLineasPresupuesto = idEscena + 1;
                 }
 
                 //Guardado de datos en cada excel
@@ -212,7 +212,7 @@ namespace fctsl.Classes
             return descripcion;
         }
 
-        private void AddRowPedido(DataTable dt, string serie, string numeroPresupuesto, int i, InsituUtils.Item art)
+        private void AddRowPedido(DataTable dt, string serie, string numeroPresupuesto, int nLinea, InsituUtils.Item art)
         {
             // Rounded to two decimals and turned to text with the current culture, so the decimal
             // separator depends on the machine settings; the line total is rounded after
@@ -224,7 +224,7 @@ namespace fctsl.Classes
             // by position, so this order must match the column order the importer expects.
             dt.Rows.Add(serie,                                          //Serie
                         numeroPresupuesto,                              //NumeroPresupuesto
-                        i.ToString(),                                   //NumeroLinea,
+                        nLinea.ToString(),                              //NumeroLinea,
                         art.Referencia,                                 //Referencia,
                         art.Descripcion,                                //Descripcion,
                         art.Cantidad,                                   //Cantidad,

@@ -184,23 +184,23 @@ namespace fctsl.Forms
 
         private void bExaminar_Click(object sender, EventArgs e)
         {
-            string _ruta = tbRutaFactusol.Text; 
+            string ruta = tbRutaFactusol.Text; 
             FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-            if (!string.IsNullOrEmpty(_ruta))
+            if (!string.IsNullOrEmpty(ruta))
             {
-                folderBrowserDialog.SelectedPath = _ruta;
+                folderBrowserDialog.SelectedPath = ruta;
             }
-            string fileName = _ruta;
+            string carpeta = ruta;
             // If the folder dialog is cancelled, the previous path is kept, and that path is still
             // written back to Config unless it is empty.
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                fileName = folderBrowserDialog.SelectedPath;
+                carpeta = folderBrowserDialog.SelectedPath;
             }
-            tbRutaFactusol.Text = fileName;
-            if (!string.IsNullOrEmpty(fileName))
+            tbRutaFactusol.Text = carpeta;
+            if (!string.IsNullOrEmpty(carpeta))
             {
-                Config.RutaFactusol = fileName;
+                Config.RutaFactusol = carpeta;
             }
         }
 
