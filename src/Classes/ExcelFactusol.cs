@@ -28,7 +28,7 @@ namespace fctsl.Classes
 
         //Fichero LPS.xls
         private ExcelFactusolPresupuesto _Presupuesto;
-        //Fichero LPS_CAB.xls
+        //Fichero PRE.xls
         private ExcelFactusolPresupuestoCabecera _PresupuestoCabecera;
         //Fichero CLIENTES.XLS
         private ExcelFactusolCliente _PresupuestoCliente;
@@ -109,7 +109,7 @@ namespace fctsl.Classes
             catch (Exception ex)
             {
                 // Only the stack trace is shown, not the exception message.
-                MessageBox.Show("Error al realizar el enlace." + Environment.NewLine + "Pila de llamadas: " + Environment.NewLine + ex.StackTrace.ToString(),
+                MessageBox.Show("Error al realizar el enlace." + Environment.NewLine + "Pila de llamadas: " + Environment.NewLine + ex.StackTrace,
                 "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 error = true;
             }
@@ -138,8 +138,8 @@ namespace fctsl.Classes
             DataSet ds = new DataSet();
             DataTable dt = new DataTable();
 
-            // The import file has 71 columns named " 0" to "70"; PadLeft(2) pads the single-digit
-            // numbers with a space, not a zero.
+            // The import file has 71 columns named "Column 0" to "Column70"; PadLeft(2) pads the
+            // single-digit numbers with a space, not a zero.
             for (int i = 0; i < 71; i++)
             {
                 dt.Columns.Add("Column" + i.ToString().PadLeft(2));

@@ -40,7 +40,7 @@ namespace fctsl.Classes
             {
                 InsituUtils.Item art = _SceneIU.Articulos[i];
                 //si el articulo proviene de un proveedor hay que sumar los subitems
-                if (proveedores.Where<InsituUtils.Supplier>(x => x.Identificador == art.SupplierCode).Any())
+                if (proveedores.Where(x => x.Identificador == art.SupplierCode).Any())
                 {
                     baseImponible += art.PrecioVentaSinIva * art.Cantidad;
                     for (int j = 0; j < art.SubItems.Count; j++)

@@ -55,7 +55,7 @@ namespace fctsl.Utils
 
                 // An empty Series value still yields a list with one empty string, because
                 // StringSplitOptions.None keeps empty entries.
-                return _Series.Split(new string[] { "," }, StringSplitOptions.None).ToList(); ;
+                return _Series.Split(new string[] { "," }, StringSplitOptions.None).ToList();
             }
 
             set
@@ -171,9 +171,6 @@ namespace fctsl.Utils
                     _Series = item.Replace("Series=", "");
                 }
 
-                // "Series=" also contains "Serie=", so for the Series line this branch runs too
-                // and sets _Serie to a wrong value; it is only correct because the Serie line
-                // comes after Series and overwrites it.
                 if (item.Contains("Serie="))
                 {
                     _Serie = item.Replace("Serie=", "");
